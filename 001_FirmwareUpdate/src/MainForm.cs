@@ -104,10 +104,7 @@ namespace FirmwareUpdate
                 // connected, and its version can be read.
                 if (err == (TpApiError)TpErrors.TP_ERROR_NONE && tpDevice.DeviceConnected())
                 {
-                    if (GetVersion(tpDevice))
-                    {
-                        StartUpdateBtn.Enabled = true;
-                    }
+                    StartUpdateBtn.Enabled = GetVersion(tpDevice);
                 }
                 else
                 {
@@ -161,11 +158,12 @@ namespace FirmwareUpdate
 
             try
             {
-                idxData = ReadFile(sFilePath);
                 // Progress 0 creates frmUpdate and shows it modally on the UI thread. ShowDialog's
                 // message loop keeps running, so the progress-50 report and RunWorkerCompleted are
-                // handled while the dialog is still open.
+                // handled while the dialog is still open. It comes before the file is read, so a
+                // read failure is shown in the dialog too.
                 bw.ReportProgress(0);
+                idxData = ReadFile(sFilePath);
                 // Updating Firmware
                 err = tpDevice.SendBulkData(TpApiDevice.eScnDataType.TP_SCANDATAIMAGE_IDX, ref idxData);
 
@@ -369,7 +367,7 @@ namespace FirmwareUpdate
                 // Check Firmware Update Manifest
                 string updateVer = "";
                 string updateFile = "";
-                if (ParseManifest(model, ref updateVer, ref updateFile))
+                if (ParseManifest(model, ref updateVer, ref updateFile) && updateFile.Length >= 8)
                 {
                     RecVersLabel.Text = updateVer;
                     RecFileLabel.Text = updateFile;
@@ -397,7 +395,7 @@ namespace FirmwareUpdate
                         UpdateLabel.BackColor = System.Drawing.SystemColors.Highlight;
                     }
                 }
-                // No Manifest Entry for Model, so no recommendation
+                // No Manifest Entry for Model, or no usable file name, so no recommendation
                 else
                 {
                     UpdateLabel.Text = "No Recommendation Available";

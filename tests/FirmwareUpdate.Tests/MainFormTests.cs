@@ -219,7 +219,7 @@ public class MainFormTests : IDisposable
     }
 
     [Fact]
-    public void Update_ShowsTheDevicesError_ForAnEmptyFile()
+    public void Update_ShowsTheError_ForAnEmptyOrMissingFile()
     {
         File.WriteAllText("LS-100.1.02.idx", "");
         Run(form =>
@@ -229,6 +229,10 @@ public class MainFormTests : IDisposable
             Assert.Equal(TpApiError.TP_ERROR_BADPARAM.ToString(), dialog.label1.Text);
             Assert.NotNull(dialog.pBoxInfo.Image);
             Assert.Equal("1.00", Text(form, "VerLabel"));
+            // A file that is gone when the update starts gets a dialog of its own.
+            File.Delete("LS-100.1.02.idx");
+            Update(form);
+            Assert.Contains("FileNotFoundException", dialogs[1].label1.Text);
         });
     }
 
