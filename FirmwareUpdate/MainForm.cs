@@ -102,7 +102,7 @@ namespace FirmwareUpdate
                 err = tpDevice.OpenDevice();
                 // The Start button is enabled only when the open succeeds, the device reports
                 // connected, and its version can be read.
-                if (err == (TpApiError)TpErrors.TP_ERROR_NONE && tpDevice.DeviceConnected())
+                if (err == TpApiError.TP_ERROR_NONE && tpDevice.DeviceConnected())
                 {
                     StartUpdateBtn.Enabled = GetVersion(tpDevice);
                 }
@@ -168,7 +168,7 @@ namespace FirmwareUpdate
                 err = tpDevice.SendBulkData(TpApiDevice.eScnDataType.TP_SCANDATAIMAGE_IDX, ref idxData);
 
                 // Reset Scanner after Update
-                if (err == (TpApiError)TpErrors.TP_ERROR_NONE)
+                if (err == TpApiError.TP_ERROR_NONE)
                 {
                     bw.ReportProgress(50);
                     tpDevice.ResetDevice();
@@ -190,7 +190,7 @@ namespace FirmwareUpdate
             // Comparing through ToString lets one test cover both Result types. An exception's
             // text never equals the enum name, so it takes the failure branch.
             if (!e.Cancelled && e.Error == null &&
-                e.Result.ToString() ==((TpApiError)TpErrors.TP_ERROR_NONE).ToString())
+                e.Result.ToString() == TpApiError.TP_ERROR_NONE.ToString())
             {
                 // Reads the version again after the reset so the labels show what the device now
                 // reports.
@@ -203,7 +203,7 @@ namespace FirmwareUpdate
             {
                 frmUpdate.label1.Location = new Point(55, 16);
                 frmUpdate.label1.Text = e.Result.ToString();
-                frmUpdate.label1.Font = new Font("Calibri", 12, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+                frmUpdate.label1.Font = new Font("Calibri", 12, FontStyle.Regular, GraphicsUnit.Point, 0);
                 frmUpdate.pBoxInfo.Image = FirmwareUpdate.Properties.Resources.error;
                 System.Media.SystemSounds.Exclamation.Play();
             }
@@ -261,14 +261,14 @@ namespace FirmwareUpdate
                 int fileLength = (int)_FileStream.Length;
                 byte[] FileByteData = new byte[fileLength];
                 int ReadLength;
-                int RemLength = 0;
+                int ReadOffset = 0;
 
                 // Read may return fewer bytes than asked. The loop keeps the running offset in
-                // RemLength until the buffer is full or Read returns 0. The int cast above assumes
+                // ReadOffset until the buffer is full or Read returns 0. The int cast above assumes
                 // the file is under 2 GB.
-                while ((ReadLength = _FileStream.Read(FileByteData, RemLength, fileLength - RemLength)) > 0)
+                while ((ReadLength = _FileStream.Read(FileByteData, ReadOffset, fileLength - ReadOffset)) > 0)
                 {
-                    RemLength += ReadLength;
+                    ReadOffset += ReadLength;
                 }
                 return FileByteData;
             }
@@ -351,7 +351,7 @@ namespace FirmwareUpdate
             devInfo = new TpApiDevice.s_devInfo();
 
             err = dev.GetDeviceInfo(ref devInfo);
-            if (err == (TpApiError)TpErrors.TP_ERROR_NONE)
+            if (err == TpApiError.TP_ERROR_NONE)
             {
                 // Get Model
                 string model = "";
@@ -516,7 +516,7 @@ namespace FirmwareUpdate
             UpdateLabel.Refresh();
 
             TpApiError err = tpApi.TpApi_InitializeApi();
-            if (err != (TpApiError)TpErrors.TP_ERROR_NONE)
+            if (err != TpApiError.TP_ERROR_NONE)
             {
                 UpdateLabel.Text = err.ToString();
             }
@@ -526,7 +526,7 @@ namespace FirmwareUpdate
             }
             this.UseWaitCursor = false;
 
-            if (err != (TpApiError)TpErrors.TP_ERROR_NONE)
+            if (err != TpApiError.TP_ERROR_NONE)
             {
                 StartUpdateBtn.Enabled = false;
                 if (err == (TpApiError)TpErrors.TP_ERROR_NODEVICE)
